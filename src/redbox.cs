@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class redbox : MonoBehaviour {
+	public GameObject star;
+	public GameObject rac;
+	void OnTriggerEnter2D(Collider2D colli){
+		// Only objects tagged reditem are taken; anything else passes through.
+		if (colli.gameObject.tag == "reditem") {
+			HintController.current.hide();
+			colli.gameObject.SetActive(false);
+			boxContainer.current.CheckFull();
+			GameObject clone = (GameObject)Instantiate(rac,transform.position,Quaternion.identity);
+			reditem item = colli.gameObject.GetComponent<reditem>();
+			vutrac v = clone.GetComponent<vutrac>();
+			v.setSprite(item.getSprite());
+			// The particle effect follows 0.7 seconds after the trail clone, at this box's
+			// position.
+			Invoke("getRac",0.7f);
+		}
+	}
+	public void getRac(){
+		GM.current.getParticle(5,transform.position);
+	}
+
+
+}
