@@ -35,7 +35,7 @@ public class MyAdsManager : MonoBehaviour {
 		// The close handler swaps in a freshly loaded interstitial after each close, so one is
 		// ready for the next show.
 		interstitial.OnAdClosed += new EventHandler<EventArgs>(HandleInterstitialClosed);
-        AdRequest request = new AdRequest.Builder().Build(); 
+        request = new AdRequest.Builder().Build(); 
         interstitial.LoadAd(request);
    	}
    	
@@ -73,8 +73,10 @@ public class MyAdsManager : MonoBehaviour {
     	
     	// Shows only while fewer than four are counted and the ad has finished loading; otherwise
     	// nothing happens.
-    	if ( numAdsShow < 4 && interstitial.IsLoaded()) 
+    	if ( numAdsShow < 4 && interstitial.IsLoaded()) {
+    		numAdsShow++;
     		interstitial.Show();
+    	}
     }
     
 	public void HandleInterstitialClosed(object sender, EventArgs args)

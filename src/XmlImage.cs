@@ -70,6 +70,11 @@ public class XmlImage : MonoBehaviour {
 		}
 	}
 	
+	void OnMouseDown ()
+	{
+		gotoLink();
+	}
+
 	private void DestroyXmlImage ()
 	{
 		Destroy(gameObject);

@@ -18,6 +18,7 @@ public class tuquanao_Container : MonoBehaviour {
 			coli.gameObject.SetActive(false);
 			GM.current.getParticle(3, transform.position);
 			tuquanaoMNG.current.CheckFull();
+			tuquanaoMNG.current.MocTiepTheo();
 		}
 	}
 
