@@ -278,7 +278,7 @@ public static class Scenes
 		khungtranh_container k = frames.AddComponent<khungtranh_container> ();
 		k.gui = gui;
 		for (int i = 0; i < 3; i++) {
-			khungtranh frame = Spr ("khung" + i, -2.5f + 2.5f * i, 2, frames, 1.2f, 1.2f).AddComponent<khungtranh> ();
+			khungtranh frame = Spr ("khung" + i, -2.5f + 2.5f * i, 2, frames, 1, 1).AddComponent<khungtranh> ();
 			frame.id = i;
 			frame.tag = "tranh";
 			frame.sprite = new Sprite ("tranh_hung" + i);
