@@ -217,6 +217,8 @@ public class GameTests : IClassFixture<PromoServer>
 	public void StudyRoundEndsWithChuotAndTugiay ()
 	{
 		Enter ("room2");
+		Run ("tap khungtranh", "wait 1");
+		Assert.Null (Find ("o_khungtranh(Clone)"));
 		Run (Area ("donrac", Trash), Area ("banhoc", Desk), Area ("tusach", Books), Area ("khungtranh", Frames), "wait 1");
 		Assert.Null (Find ("baby"));
 		Assert.NotNull (Find ("chuot"));
@@ -257,7 +259,9 @@ public class GameTests : IClassFixture<PromoServer>
 		Assert.Null (Find ("particle5(Clone)"));
 		Run ("wait 0.7");
 		Assert.NotNull (Find ("particle5(Clone)"));
-		Run ("drag racdo1 thungdo", "drag racxanh0 thungxanh", "drag racxanh1 thungxanh", "wait 2.5");
+		Run ("drag racdo1 thungdo", "drag racxanh0 thungxanh");
+		Assert.Contains ("rac(Clone) (42.0, 1.5, 0.0) racxanh0", Engine.Show ());
+		Run ("drag racxanh1 thungxanh", "wait 2.5");
 		Assert.Equal ("donrac_completed", Sprite ("donrac"));
 	}
 
