@@ -81,6 +81,8 @@ public class MyAdsManager : MonoBehaviour {
     
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
+		interstitial.OnAdClosed -= new EventHandler<EventArgs>(HandleInterstitialClosed);
+		interstitial.Destroy();
     	interstitial = new InterstitialAd(INTERSTITITALID);
 		interstitial.OnAdClosed += new EventHandler<EventArgs>(HandleInterstitialClosed);
         AdRequest request = new AdRequest.Builder().Build(); 

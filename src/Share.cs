@@ -35,6 +35,7 @@ public class Share : MonoBehaviour
  
         // encode to a PNG
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
  
         // save out to the persistent data path
         string destination = Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
