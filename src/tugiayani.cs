@@ -1,4 +1,5 @@
 using UnityEngine;
+using Holoville.HOTween;
 
 /// <summary>
 /// Spawns a star, shrinks to zero scale, swaps in sprite while invisible, then grows back to full
@@ -8,7 +9,7 @@ public class tugiayani : MonoBehaviour {
 	public Sprite sprite;
 	public GameObject star;
 	private SpriteRenderer render;
-	public Holoville.HOTween.EaseType type = Holoville.HOTween.EaseType.EaseInOutBack;
+	public EaseType type = EaseType.EaseInOutBack;
 
 	// Use this for initialization
 	void Start(){
@@ -23,11 +24,11 @@ public class tugiayani : MonoBehaviour {
 	}
 
 	public void AnimationIn(){
-		Holoville.HOTween.TweenParms params_ = new Holoville.HOTween.TweenParms();
-		params_.Prop("localScale", Vector3.zero);
-		params_.Ease(type);
-		params_.OnComplete (_endAnimationIn);
-		Holoville.HOTween.HOTween.To (transform, 0.5f, params_);
+		TweenParms parm = new TweenParms();
+		parm.Prop("localScale", Vector3.zero);
+		parm.Ease(type);
+		parm.OnComplete (_endAnimationIn);
+		HOTween.To (transform, 0.5f, parm);
 	}
 
 	void _endAnimationIn()
@@ -37,11 +38,11 @@ public class tugiayani : MonoBehaviour {
 	}
 
 	public void AnimationOut(){
-		Holoville.HOTween.TweenParms params_ = new Holoville.HOTween.TweenParms();
-		params_.Prop("localScale", Vector3.one);
-		params_.Ease (type);
-		params_.OnComplete (_endAnimationIn);
-		Holoville.HOTween.HOTween.To (transform, 0.5f, params_);
+		TweenParms parm = new TweenParms();
+		parm.Prop("localScale", Vector3.one);
+		parm.Ease (type);
+		parm.OnComplete (_endAnimationIn);
+		HOTween.To (transform, 0.5f, parm);
 	}
 
 }
