@@ -12,10 +12,10 @@ public class Tween : MonoBehaviour {
 		}
 	}
 
-	public void ScaleTo(Transform trans, Vector3 pos, EaseType type){
+	public void ScaleTo(Transform trans, Vector3 scale, EaseType type){
 		
 		TweenParms parm = new TweenParms();
-		parm.Prop ("localScale",pos);
+		parm.Prop ("localScale",scale);
 		parm.Ease (type);
 		// Every scale tween lasts one second.
 		HOTween.To (trans,1,parm);
