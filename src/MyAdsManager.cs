@@ -6,7 +6,7 @@ public class MyAdsManager : MonoBehaviour {
 	
 	
 	public static string BANNERID = "YOUR_BANNER_AD_UNIT_ID";
-	public static string INTERSTITITALID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+	public static string INTERSTITIALID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 	public static string myURL = "market://search?q=pub:Selvelio+Studio";
 	
 	private static BannerView bannerView;
@@ -31,7 +31,7 @@ public class MyAdsManager : MonoBehaviour {
     	request = new AdRequest.Builder().Build();
     	bannerView.LoadAd(request);
     	
-		interstitial = new InterstitialAd(INTERSTITITALID);
+		interstitial = new InterstitialAd(INTERSTITIALID);
 		// The close handler swaps in a freshly loaded interstitial after each close, so one is
 		// ready for the next show.
 		interstitial.OnAdClosed += new EventHandler<EventArgs>(HandleInterstitialClosed);
@@ -83,9 +83,9 @@ public class MyAdsManager : MonoBehaviour {
 	{
 		interstitial.OnAdClosed -= new EventHandler<EventArgs>(HandleInterstitialClosed);
 		interstitial.Destroy();
-    	interstitial = new InterstitialAd(INTERSTITITALID);
+    	interstitial = new InterstitialAd(INTERSTITIALID);
 		interstitial.OnAdClosed += new EventHandler<EventArgs>(HandleInterstitialClosed);
-        AdRequest request = new AdRequest.Builder().Build(); 
+        request = new AdRequest.Builder().Build(); 
         interstitial.LoadAd(request);
         
     	Debug.Log("close called");
