@@ -44,26 +44,26 @@ public class PhonghocMNG : MonoBehaviour {
 	{
 		switch (name) {
 				case "khungtranh":
-					GameObject obj_new = (GameObject)Instantiate(o_khungtranh,khungtranh.position,Quaternion.identity);
-					obj_new.transform.parent = transform;
+					GameObject new_khungtranh = (GameObject)Instantiate(o_khungtranh,khungtranh.position,Quaternion.identity);
+					new_khungtranh.transform.parent = transform;
 					CameraMove.current.changePos(khungtranh.position);
 					room [0].getNormal();
 						break;
 				case "donrac":
-					GameObject obj_new1 = (GameObject)Instantiate(o_donrac,donrac.position,Quaternion.identity);
-					obj_new1.transform.parent = transform;
+					GameObject new_donrac = (GameObject)Instantiate(o_donrac,donrac.position,Quaternion.identity);
+					new_donrac.transform.parent = transform;
 					CameraMove.current.changePos(donrac.position);
 					room [1].getNormal();
 						break;
 				case "banhoc":
-					GameObject obj_new2 = (GameObject)Instantiate(o_banhoc,banhoc.position,Quaternion.identity);
-					obj_new2.transform.parent = transform;
+					GameObject new_banhoc = (GameObject)Instantiate(o_banhoc,banhoc.position,Quaternion.identity);
+					new_banhoc.transform.parent = transform;
 					CameraMove.current.changePos(banhoc.position);
 					room [2].getNormal();
 						break;
 				case "tusach":
-					GameObject obj_new3 = (GameObject)Instantiate(o_tusach,tusach.position,Quaternion.identity);
-					obj_new3.transform.parent = transform;
+					GameObject new_tusach = (GameObject)Instantiate(o_tusach,tusach.position,Quaternion.identity);
+					new_tusach.transform.parent = transform;
 					CameraMove.current.changePos(tusach.position);
 					room [3].getNormal();
 						break;
